@@ -16,7 +16,7 @@ namespace FTDTUtil
 		/// </summary>
 		// ReSharper disable once UnusedMember.Local
 		[STAThread]
-		private static void Main()
+		private static void Main(string[] args)
 		{
 			// These must run before any form is created.
 			Application.EnableVisualStyles();
@@ -27,6 +27,14 @@ namespace FTDTUtil
 			try
 			{
 				InitializeApp();
+
+				// The form viewer, for checking the forms in each language, runs in place of the
+				// server dialog.
+				if (Array.IndexOf(args, "--form-viewer") >= 0)
+				{
+					Application.Run(new FormViewer());
+					return;
+				}
 
 				var callRoomMode = false;
 				string serverName;
