@@ -81,7 +81,7 @@ namespace FTDTUtil
                     // Strip entries may carry a leading or trailing "-", which is stripped for
                     // matching and passed to SetBout as two flags; bout strip numbers are
                     // lowercased, so configured strips must be lowercase to match.
-                    string strip = MainFormCallRoom.LeftStrips.FirstOrDefault(s => s.Replace("-", "") == bout.StripNum.ToLower());
+                    string strip = MainFormCallRoom.LeftStrips.Select(s => s.Trim()).FirstOrDefault(s => s.Replace("-", "") == bout.StripNum.ToLower());
                     if (strip != null)
                     {
                         // No bounds check on this path: more than four matching bouts would index
@@ -99,8 +99,6 @@ namespace FTDTUtil
                 // order; bouts on unlisted strips are never shown.
                 foreach (string stripEdit in MainFormCallRoom.LeftStrips)
                 {
-                    // Trimmed here but not in the table-of-4 path, so entries with spaces match
-                    // only here.
                     string strip = stripEdit.Trim();
                     // Find the bout for this strip
                     CallRoomBout bout = bat.Bouts.FirstOrDefault(b => b.StripNum.ToLower() == strip.Replace("-", ""));
