@@ -172,7 +172,9 @@ namespace FTDTUtil
 
             m_selEvent = cbEvents.SelectedItem as FencingTime.Api.v1.Event;
             cbTables.Items.Clear();
+            lvMatches.Items.Clear();
             m_selMatchSet = null;
+            m_selMatches.Clear();
 
             if (m_selEvent != null)
             {

@@ -16,7 +16,9 @@ namespace FTDTUtil_T
                 using (var form = new MainFormTeamDraw())
                 {
                     form.Show();
+                    var events = StandIn.Find<ComboBox>(form, "cbEvents");
                     var tables = StandIn.Find<ComboBox>(form, "cbTables");
+                    events.SelectedIndex = 0;
                     Assert.Equal(new[] { "Table of 32", "T16 1/2 (A)", "T16 2/2 (B)", "T16 Rep 1/2 (C)", "User-selected bouts" },
                         tables.Items.Cast<object>().Select(tables.GetItemText));
 
@@ -24,6 +26,14 @@ namespace FTDTUtil_T
                     var rows = StandIn.Find<ListView>(form, "lvMatches").Items.Cast<ListViewItem>();
                     Assert.Equal(new[] { "Peru vs Lakeshore FC", "Chile vs Northside Fencing Club" }, rows.Select(r => r.Text));
                     Assert.All(rows, r => Assert.Equal("Undetermined", r.SubItems[1].Text));
+
+                    // Another event, with no round to draw yet, takes the listed matches away.
+                    events.SelectedIndex = 1;
+                    Assert.Empty(rows);
+                    StandIn.Find<Button>(form, "butDraw").PerformClick();
+                    Assert.All(ServiceClient.GetTeamDrawMatches(251, 2501, 8), m => Assert.False(m.DidDraw));
+                    events.SelectedIndex = 0;
+                    tables.SelectedIndex = 3;
 
                     StandIn.Find<Button>(form, "butDraw").PerformClick();
                     var drawn = ServiceClient.GetTeamDrawMatches(251, 2501, 8);
