@@ -104,11 +104,8 @@ namespace FTDTUtil
                 return;
             }
 
-            if (!Equals(newCulture, Thread.CurrentThread.CurrentUICulture))
-            {
-                Thread.CurrentThread.CurrentUICulture = newCulture;
-            }
-
+            // ChangeLanguage sets the UI culture itself, and re-localizes this window only when the
+            // culture changes.
             ChangeLanguage(newCulture);
 
             // Rebuilds the preview so its constructor loads resources under the new UI culture.
@@ -152,7 +149,7 @@ namespace FTDTUtil
                 {
                     Thread.CurrentThread.CurrentUICulture = cultureInfo;
 
-                    ComponentResourceManager resources = new ComponentResourceManager(m_curForm.GetType());
+                    ComponentResourceManager resources = new ComponentResourceManager(typeof(FormViewer));
                     this.SuspendAllLayout(this);
 
                     // Resources are applied by control Name, so only controls whose names match

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using FencingTime.Common;
 using FTDTUtil;
@@ -51,6 +53,43 @@ namespace FTDTUtil_T
                 Assert.Equal("ftserver:8080", StandIn.Find<TextBox>(dialog, "txtServer").Text);
                 Assert.True(StandIn.Find<RadioButton>(dialog, "rbServer").Checked);
             }
+        }
+
+        /// <summary>
+        /// The viewer lists the entry assembly's forms, so the program runs it with its switch in a
+        /// domain of its own, as it is started.
+        /// </summary>
+        [Fact]
+        public void ALanguagePickedWithAPreviewOpenRelocalizesTheViewer()
+        {
+            var domain = AppDomain.CreateDomain("viewer", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(PickALanguageWhenTheViewerIsUp);
+                domain.ExecuteAssembly(typeof(FormViewer).Assembly.Location, new[] { "--form-viewer" });
+                Assert.Equal("Form Viewer", domain.GetData("title"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void PickALanguageWhenTheViewerIsUp()
+        {
+            Application.Idle += (sender, e) =>
+            {
+                var viewer = Application.OpenForms.OfType<FormViewer>().FirstOrDefault();
+                if (viewer == null || !viewer.Visible)
+                    return;
+                var forms = StandIn.Find<ListBox>(viewer, "lbForms");
+                forms.SelectedItem = typeof(SelectServerForm);
+                viewer.Text = "";
+                StandIn.Find<ComboBox>(viewer, "cbLanguage").SelectedItem = CultureInfo.GetCultureInfo("fr");
+                AppDomain.CurrentDomain.SetData("title", viewer.Text);
+                forms.SelectedItem = null;
+                viewer.Close();
+            };
         }
 
         [Fact]
