@@ -30,6 +30,13 @@ namespace FTDTUtil
 
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                m_checkMarkFont.Dispose();
+            base.Dispose(disposing);
+        }
+
         protected static void AddTextSubItem(ListViewItem item, string val)
         {
             item.SubItems.Add("");
