@@ -260,7 +260,7 @@ namespace FTDTUtil
                     foreach (TeamDrawTeamMatch match in undrawnMatches)
                         match.DidDraw = true;
 
-                    DoFlippyShit(undrawnMatches);
+                    AnimateDraw(undrawnMatches);
 
                     RefreshMatchGrid();
                 }
@@ -278,7 +278,7 @@ namespace FTDTUtil
         /// matches take about 6 seconds, and this method does not return until all of them are
         /// done.
         /// </summary>
-        private void DoFlippyShit(List<TeamDrawTeamMatch> matches)
+        private void AnimateDraw(List<TeamDrawTeamMatch> matches)
         {
             DualScreenTeamSideDrawForm drawForm = DualScreenTeamSideDrawForm.Instance;
             if (drawForm != null)
