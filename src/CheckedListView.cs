@@ -148,8 +148,8 @@ namespace FTDTUtil
                     RECT rcSubItem = new RECT();
                     // For LVM_GETSUBITEMRECT, top carries the subitem index and left the rectangle
                     // type in; Windows overwrites both with the bounds.
-                    rcSubItem.top = (int)(i);
-                    rcSubItem.left = (int)(LVIR_BOUNDS);
+                    rcSubItem.top = i;
+                    rcSubItem.left = LVIR_BOUNDS;
                     SendMessage(this.Handle, LVM_GETSUBITEMRECT, item.Index, ref rcSubItem);
 
                     // A point left of subitem 1 lies in column 0, e.g. subitem 1 starting at x=120
@@ -162,7 +162,7 @@ namespace FTDTUtil
                     }
                     if (pt.X >= rcSubItem.left && pt.X <= rcSubItem.right)
                     {
-                        nResult = (int)(i);
+                        nResult = i;
                         break;
                     }
                     // always return null for checkbox column so that there's no sound effect for it 

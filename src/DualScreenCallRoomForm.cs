@@ -136,7 +136,7 @@ namespace FTDTUtil
             }
         }
 
-        private FencingTime.Api.v1.Event m_event;
+        private Event m_event;
         private readonly CallRoomBoutControl[] m_leftBoutCtls = new CallRoomBoutControl[4];
         private readonly CallRoomBoutControl[] m_rightBoutCtls = new CallRoomBoutControl[4];
     }

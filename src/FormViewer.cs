@@ -69,8 +69,8 @@ namespace FTDTUtil
                     tempForm.ClientSize = new Size(curControl.Width, curControl.Height);
                     tempForm.Controls.Add(curControl);
 
-                    curControl.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
-                        | AnchorStyles.Left) | AnchorStyles.Right));
+                    curControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom
+                        | AnchorStyles.Left | AnchorStyles.Right;
                     tempForm.ResumeLayout(false);
                     tempForm.Text = formType.FullName;
                 }

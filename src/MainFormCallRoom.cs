@@ -39,7 +39,7 @@ namespace FTDTUtil
             FontFixer.FixFonts(this);
 
             var ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-            this.Text = string.Format("Fencing Time DT Utilities - Call Room v{0}.{1}", global::FencingTime.Common.VersionFormatter.Format(ver), ver.Revision);
+            this.Text = string.Format("Fencing Time DT Utilities - Call Room v{0}.{1}", VersionFormatter.Format(ver), ver.Revision);
 
             txtLeftStrips.Text = s_leftStrips;
             txtRightStrips.Text = s_rightStrips;
@@ -104,7 +104,7 @@ namespace FTDTUtil
             ClearEvents();
 
             // Get the list of tournaments
-            var xs = ServiceClient.GetTournaments().ToList();
+            var xs = ServiceClient.GetTournaments();
 
             // Sort the tournaments by descending date
             cbTournaments.Items.AddRange(xs.OrderByDescending(t => t.StartDate).ToArray());
@@ -139,7 +139,7 @@ namespace FTDTUtil
             if (m_selTourn != null)
             {
                 Cursor.Current = Cursors.WaitCursor;
-                var events = ServiceClient.GetEvents(m_selTourn.ID).ToList();
+                var events = ServiceClient.GetEvents(m_selTourn.ID);
                 Cursor.Current = Cursors.Default;
                 // Only events running today that have started and not finished are offered.
                 foreach (var e in events.Where(e => e.IsToday && e.IsStarted && !e.IsFinished).ToList())

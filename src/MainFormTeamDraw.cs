@@ -102,7 +102,7 @@ namespace FTDTUtil
 
             // Sorted newest first, and the first one is selected, which cascades into loading its
             // events.
-            List<Tournament> tournaments = ServiceClient.GetTournaments().ToList();
+            List<Tournament> tournaments = ServiceClient.GetTournaments();
             cbTournaments.Items.AddRange((
                 from t in tournaments
                 orderby t.StartDate descending
@@ -142,7 +142,7 @@ namespace FTDTUtil
             {
                 // Lists only relay team events that have started and are not finished. The event
                 // is selected automatically only when exactly one qualifies.
-                foreach (FencingTime.Api.v1.Event evt in ServiceClient.GetEvents(m_selTourn.ID).ToList()
+                foreach (FencingTime.Api.v1.Event evt in ServiceClient.GetEvents(m_selTourn.ID)
                     .Where(e => e.IsStarted && !e.IsFinished && e.TeamType == "Relay").ToList())
                 {
                     cbEvents.Items.Add(evt);
