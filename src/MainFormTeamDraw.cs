@@ -225,8 +225,7 @@ namespace FTDTUtil
                 // Showing select teams form.
                 List<TeamDrawTeamMatch> matches = ServiceClient.GetTeamDrawMatches(m_selMatchSet.RoundID, 0L, 0);
 
-                var selectTeamsForm = new SelectTeamBoutsForSideDrawForm(matches, m_selMatchSet.ElimType);
-                using (selectTeamsForm)
+                using (var selectTeamsForm = new SelectTeamBoutsForSideDrawForm(matches, m_selMatchSet.ElimType))
                 {
                     if (selectTeamsForm.ShowDialog() == DialogResult.OK)
                         m_selMatches = matches;
@@ -235,9 +234,8 @@ namespace FTDTUtil
             else
             {
                 // Loads only the matches of the chosen tree and table size.
-                List<TeamDrawTeamMatch> matches = ServiceClient.GetTeamDrawMatches(
+                m_selMatches = ServiceClient.GetTeamDrawMatches(
                     m_selMatchSet.RoundID, table.TreeID, table.TableSize);
-                m_selMatches = matches;
             }
 
             RefreshMatchGrid();

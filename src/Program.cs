@@ -52,13 +52,11 @@ namespace FTDTUtil
 
 				if (callRoomMode)
 				{
-					var mainForm = new MainFormCallRoom();
-					Application.Run(mainForm);
+					Application.Run(new MainFormCallRoom());
 				}
 				else
 				{
-					var mainForm = new MainFormTeamDraw();
-					Application.Run(mainForm);
+					Application.Run(new MainFormTeamDraw());
 				}
 			}
 			finally

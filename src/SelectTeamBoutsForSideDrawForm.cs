@@ -69,8 +69,7 @@ namespace FTDTUtil
 			m_matches.Clear();
 			foreach (ListViewItem item in lstBouts.CheckedItems)
 			{
-				var match = (TeamDrawTeamMatch)item.Tag;
-				m_matches.Add(match);
+				m_matches.Add((TeamDrawTeamMatch)item.Tag);
 			}
 
 			// With nothing ticked the dialog reports Cancel, and the caller's list is left empty.
