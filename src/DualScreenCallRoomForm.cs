@@ -66,7 +66,7 @@ namespace FTDTUtil
             // Uses the event from SetEvent, so SetEvent must be called before SetBouts.
             lblEventName.Text = $"{EventNameBuilder.BuildEventName(m_event)} - {round}";
             // First hide all bout controls
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < m_leftBoutCtls.Length; i++)
             {
                 m_leftBoutCtls[i].Visible = false;
                 m_rightBoutCtls[i].Visible = false;
@@ -129,7 +129,7 @@ namespace FTDTUtil
         {
             // Empties the contents but leaves visibility as it is, unlike SetBouts which hides
             // every control first.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < m_leftBoutCtls.Length; i++)
             {
                 m_leftBoutCtls[i].SetBout(null, false, false);
                 m_rightBoutCtls[i].SetBout(null, false, false);

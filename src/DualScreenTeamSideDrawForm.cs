@@ -91,7 +91,7 @@ namespace FTDTUtil
         /// </summary>
         public void ClearDraw()
         {
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < m_leftTeams.Length; i++)
             {
                 m_leftTeams[i].Text = "";
                 m_rightTeams[i].Text = "";
@@ -106,11 +106,11 @@ namespace FTDTUtil
         /// </summary>
         public void SetLeftTeam(int rowNum, string name, string country)
         {
-            m_leftTeams[(rowNum - 1) % 16].Text = string.IsNullOrEmpty(country) ? name : country;
-            m_leftTeams[(rowNum - 1) % 16].BorderStyle = BorderStyle.FixedSingle;
+            m_leftTeams[(rowNum - 1) % m_leftTeams.Length].Text = string.IsNullOrEmpty(country) ? name : country;
+            m_leftTeams[(rowNum - 1) % m_leftTeams.Length].BorderStyle = BorderStyle.FixedSingle;
             // Update repaints the row now, so each team appears as it is set rather than when the
             // message loop next runs.
-            m_leftTeams[(rowNum - 1) % 16].Update();
+            m_leftTeams[(rowNum - 1) % m_leftTeams.Length].Update();
         }
 
         /// <summary>
@@ -119,9 +119,9 @@ namespace FTDTUtil
         /// </summary>
         public void SetRightTeam(int rowNum, string name, string country)
         {
-            m_rightTeams[(rowNum - 1) % 16].Text = string.IsNullOrEmpty(country) ? name : country;
-            m_rightTeams[(rowNum - 1) % 16].BorderStyle = BorderStyle.FixedSingle;
-            m_rightTeams[(rowNum - 1) % 16].Update();
+            m_rightTeams[(rowNum - 1) % m_rightTeams.Length].Text = string.IsNullOrEmpty(country) ? name : country;
+            m_rightTeams[(rowNum - 1) % m_rightTeams.Length].BorderStyle = BorderStyle.FixedSingle;
+            m_rightTeams[(rowNum - 1) % m_rightTeams.Length].Update();
         }
 
         protected override void Dispose(bool disposing)
