@@ -173,8 +173,8 @@ namespace FTDTUtil
         private void ForEachChildControl(Control parentControl, ComponentResourceManager resources)
         {
             Control.ControlCollection ctlCol = parentControl.Controls;
-            int num = ctlCol.Count;
-            for (int index = 0; index < num; index++)
+            int count = ctlCol.Count;
+            for (int index = 0; index < count; index++)
             {
                 Control childControl = ctlCol[index];
                 resources.ApplyResources(childControl, childControl.Name);

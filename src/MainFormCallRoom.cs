@@ -104,14 +104,14 @@ namespace FTDTUtil
             ClearEvents();
 
             // Get the list of tournaments
-            var xs = ServiceClient.GetTournaments();
+            var tournaments = ServiceClient.GetTournaments();
 
             // Sort the tournaments by descending date
-            cbTournaments.Items.AddRange(xs.OrderByDescending(t => t.StartDate).ToArray());
+            cbTournaments.Items.AddRange(tournaments.OrderByDescending(t => t.StartDate).ToArray());
 
             // Setting the index fires SelectedIndexChanged, which loads the events for the newest
             // tournament.
-            if (xs.Count > 0)
+            if (tournaments.Count > 0)
                 cbTournaments.SelectedIndex = 0;
 
             Cursor.Current = Cursors.Default;
@@ -126,7 +126,7 @@ namespace FTDTUtil
             }
         }
 
-        private void cbTournaments_SelectedIndexChanged(object sender, EventArgs ae)
+        private void cbTournaments_SelectedIndexChanged(object sender, EventArgs ea)
         {
             m_selTourn = cbTournaments.SelectedItem as FencingTime.Api.v1.Tournament;
             butRefreshEvents_Click(null, null);
@@ -196,28 +196,28 @@ namespace FTDTUtil
 
                 ClearBouts();
 
-                var atBouts = allBouts.Where(b => b.EventID == m_selEvent.ID).ToList();
-                if (atBouts.Any())
+                var eventBouts = allBouts.Where(b => b.EventID == m_selEvent.ID).ToList();
+                if (eventBouts.Any())
                 {
                     // The bout list is built only for the largest table size still present, e.g.
                     // if sizes 16 and 8 remain, only the table of 16 is listed.
-                    var curTableSize = atBouts.OrderByDescending(b => b.TableSize).First().TableSize;
+                    var curTableSize = eventBouts.OrderByDescending(b => b.TableSize).First().TableSize;
                     if (curTableSize == 4)
                     {
                         // For semifinals the earliest start time labels a single entry, and that
                         // entry holds every semifinal bout even when they start at different
                         // times, so both semifinals show together.
-                        var bouts = atBouts.Where(b => b.TableSize == curTableSize).OrderBy(b => DateTime.Parse(b.StartTime)).ToList();
+                        var bouts = eventBouts.Where(b => b.TableSize == curTableSize).OrderBy(b => DateTime.Parse(b.StartTime)).ToList();
                         var s = new BoutsAtTime();
                         s.TableSize = curTableSize;
                         s.Time = bouts.First().StartTime;
-                        s.Bouts = atBouts.Where(b => b.TableSize == curTableSize).ToList();
+                        s.Bouts = eventBouts.Where(b => b.TableSize == curTableSize).ToList();
                         cbBoutsAtTime.Items.Add(s);
                     }
                     else
                     {
                         // compose the list of strings of the unique start times
-                        var bouts = atBouts.Where(b => b.TableSize == curTableSize).OrderBy(b => DateTime.Parse(b.StartTime)).ToList();
+                        var bouts = eventBouts.Where(b => b.TableSize == curTableSize).OrderBy(b => DateTime.Parse(b.StartTime)).ToList();
                         // Times are compared as the raw strings after sorting by parsed value, so
                         // two spellings of the same time become separate entries. DateTime.Parse
                         // throws on a start time it cannot read.

@@ -120,7 +120,7 @@ namespace FTDTUtil
                 ea.Value = tourn.Name;
         }
 
-        private void cbTournaments_SelectedIndexChanged(object sender, System.EventArgs ae)
+        private void cbTournaments_SelectedIndexChanged(object sender, System.EventArgs ea)
         {
             m_selTourn = cbTournaments.SelectedItem as Tournament;
             butRefreshEvents_Click(null, null);
@@ -333,6 +333,6 @@ namespace FTDTUtil
             }
         }
 
-        #endregion Event Handlers
+        #endregion Callbacks
     }
 }

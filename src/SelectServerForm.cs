@@ -97,10 +97,10 @@ namespace FTDTUtil
         private void ForEachChildControl(Control parentControl, ComponentResourceManager resources)
         {
             Control.ControlCollection controls = parentControl.Controls;
-            int maxLoc = controls.Count;
-            for (int loc = 0; loc < maxLoc; loc++)
+            int count = controls.Count;
+            for (int index = 0; index < count; index++)
             {
-                Control control = controls[loc];
+                Control control = controls[index];
                 // Resources are keyed by control name, so a renamed control keeps its old text
                 // until its resource key is renamed too.
                 resources.ApplyResources(control, control.Name);
@@ -167,7 +167,7 @@ namespace FTDTUtil
             DialogResult = DialogResult.OK;
         }
 
-        #endregion Event Handlers
+        #endregion Callbacks
 
         #region Properties
 
