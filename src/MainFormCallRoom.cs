@@ -142,7 +142,7 @@ namespace FTDTUtil
                 var events = ServiceClient.GetEvents(m_selTourn.ID);
                 Cursor.Current = Cursors.Default;
                 // Only events running today that have started and not finished are offered.
-                foreach (var e in events.Where(e => e.IsToday && e.IsStarted && !e.IsFinished).ToList())
+                foreach (var e in events.Where(e => e.IsToday && e.IsStarted && !e.IsFinished))
                     cbEvents.Items.Add(e);
 
                 // An event is picked on its own only when exactly one qualifies; with several, the

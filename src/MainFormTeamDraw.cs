@@ -143,7 +143,7 @@ namespace FTDTUtil
                 // Lists only relay team events that have started and are not finished. The event
                 // is selected automatically only when exactly one qualifies.
                 foreach (FencingTime.Api.v1.Event evt in ServiceClient.GetEvents(m_selTourn.ID)
-                    .Where(e => e.IsStarted && !e.IsFinished && e.TeamType == "Relay").ToList())
+                    .Where(e => e.IsStarted && !e.IsFinished && e.TeamType == "Relay"))
                 {
                     cbEvents.Items.Add(evt);
                 }
